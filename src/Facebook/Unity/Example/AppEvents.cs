@@ -1,0 +1,26 @@
+namespace Facebook.Unity.Example
+{
+    using System.Collections.Generic;
+    using UnityEngine;
+
+    internal class AppEvents : MenuBase
+    {
+        protected override void GetGui()
+        {
+            if (this.Button("Log FB App Event"))
+            {
+                this.Status = "Logged FB.AppEvent";
+                // Logs the built-in achievement event with no value to sum and a single
+                // description parameter.
+                FB.LogAppEvent(
+                    "fb_mobile_achievement_unlocked",
+                    null,
+                    new Dictionary<string, object>() {
+                        { "fb_description", "Clicked 'Log AppEvent' button" }
+                    });
+                // The analytics page for this app is identified by FB.AppId.
+                LogView.AddLog("You may see results showing up at https://www.facebook.com/analytics/" + FB.AppId);
+            }
+        }
+    }
+}
