@@ -14,6 +14,16 @@ public class InAppPurchaseManager : MonoBehaviour
         ,"com.freegames.bottleshootergame.600kcoins"
         ,"com.freegames.bottleshootergame.unlockallguns"
         ,"com.freegames.bottleshootergame.unlockalllevels"
+        ,"com.freegames.bottleshootergame.unlocklevels15"
+        ,"com.freegames.bottleshootergame.unlocklevels25"
+        ,"com.freegames.bottleshootergame.unlocklevels35"
+        ,"com.freegames.bottleshootergame.unlocklevels45"
+        ,"com.freegames.bottleshootergame.coinpack20k"
+        ,"com.freegames.bottleshootergame.coinpack50k"
+        ,"com.freegames.bottleshootergame.coinpack100k"
+        ,"com.freegames.bottleshootergame.coinpack300k"
+        ,"com.freegames.bottleshootergame.coinpack600k"
+        ,"com.freegames.bottleshootergame.allguns"
 	};
 	
 	public static List<string> prices = new List<string>();
@@ -67,23 +77,23 @@ public class InAppPurchaseManager : MonoBehaviour
         }
         else if (purchase.productId == allSkus[1])
         {
-            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") - 20000));
+            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") + 20000));
         }
         else if (purchase.productId == allSkus[2])
         {
-            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") - 50000));
+            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") + 50000));
         }
         else if (purchase.productId == allSkus[3])
         {
-            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") - 100000));
+            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") + 100000));
         }
         else if (purchase.productId == allSkus[4])
         {
-            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") - 300000));
+            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") + 300000));
         }
         else if (purchase.productId == allSkus[5])
         {
-            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") - 600000));
+            PlayerPrefs.SetInt("TotalScore", (PlayerPrefs.GetInt("TotalScore") + 600000));
         }
         else if (purchase.productId == allSkus[6])
         {
@@ -173,6 +183,7 @@ public class InAppPurchaseManager : MonoBehaviour
 
             if (SelectLevel.instance)
                 SelectLevel.instance.CheckLocks();
+        }
             else if (purchase.productId == allSkus[7])
             {
                 PlayerPrefs.SetInt("UnlockTheme1", 45);
@@ -247,7 +258,6 @@ public class InAppPurchaseManager : MonoBehaviour
                 if (SelectLevel.instance)
                     SelectLevel.instance.CheckLocks();
             }
-        }
         else
             GoogleIAB.consumeProduct(purchase.productId);
     }

@@ -58,7 +58,7 @@ public class SmoothMouseLook : MonoBehaviour {
 	{
 		instnce = this;
 
-		TotalGuns = new GameObject[8];
+		TotalGuns = new GameObject[10];
 		TotalGuns [0] = GameObject.Find ("Gun1");
 		TotalGuns [1] = GameObject.Find ("Gun2");
 		TotalGuns [2] = GameObject.Find ("Gun3");
@@ -67,11 +67,13 @@ public class SmoothMouseLook : MonoBehaviour {
 		TotalGuns [5] = GameObject.Find ("Gun6");
 		TotalGuns [6] = GameObject.Find ("Gun7");
 		TotalGuns [7] = GameObject.Find ("Gun8");
+		TotalGuns [8] = GameObject.Find ("Gun9");
+		TotalGuns [9] = GameObject.Find ("Gun10");
 		for (int i = 0; i < TotalGuns.Length; i++)
 			TotalGuns [i].gameObject.SetActive (false);
 		
 		// Only the gun numbered by "SelectedGunNumber" is left active; that key is read as
-		// one-based, so a stored 0 or a value above 8 indexes outside the array.
+		// one-based, so a stored 0 or a value above 10 indexes outside the array.
 		TotalGuns [PlayerPrefs.GetInt ("SelectedGunNumber")-1].gameObject.SetActive (true);
 		
 		// Seeding yaw from the main camera keeps the first frame from snapping to yaw 0.
