@@ -147,6 +147,17 @@ public class PlayLevelTests : GameTest
 	}
 
 	[Fact]
+	public void TheRocketButtonFiresARocketForABullet()
+	{
+		Boot();
+		PlayLevel(1);
+		Run("touch ShootingButton", "frames 5");
+		Assert.Equal(9, GM.btscount);
+		Assert.True(Shooting.TempBool);
+		Assert.True(Obj("rocketPrefab(Clone)").transform.position.z > Obj("barrelEnd").transform.position.z);
+	}
+
+	[Fact]
 	public void MissionPopupAndTheCameraHelpers()
 	{
 		Boot();

@@ -163,6 +163,7 @@ public class ThemeTests : GameTest
 		PlayerPrefs.SetInt("SelectedGunNumber", 1);
 		Run("load ThemeSelection", "frames 1");
 		Assert.Equal(1, LevelSelection.level);
+		Assert.Equal(1, Pref("UnlockedLevels"));
 		Run("click Theme2", "frames 1");
 		Assert.Equal("LevelSelection2", Scene);
 		Assert.Equal(8, Pref("UnlockTheme2"));
@@ -175,6 +176,23 @@ public class ThemeTests : GameTest
 		Assert.Equal("Level17", Scene);
 		Run("load ThemeSelection", "frames 1", "click Back");
 		Assert.Equal("MainMenu", Scene);
+	}
+}
+
+public class SceneTests : GameTest
+{
+	[Fact]
+	public void EverySceneLoadsAndRuns()
+	{
+		Boot();
+		PlayerPrefs.SetInt("SelectedGunNumber", 1);
+		string[] scenes = { "MainMenu", "NewGunSelection", "GunSelection", "NewLevelSelection", "LevelSelection1", "LevelSelection2", "LevelSelection3",
+			"ThemeSelection", "LoadingScene", "LevelComplete", "LevelFailedd", "Store", "SpinWheel", "FacebookExample" };
+		foreach (string scene in scenes.Concat(Enumerable.Range(1, 45).Select(i => "Level" + i)))
+		{
+			Run("load " + scene, "frames 30");
+			Assert.Equal(scene, Scene);
+		}
 	}
 }
 
