@@ -195,11 +195,11 @@ namespace UnityEngine
 			Call(mb, "Awake", null);
 		}
 
+		// Copies an object with its children and components; Awake waits until AfterInstantiate has remapped references.
 		internal static GameObject CloneTree(GameObject src, Transform parent, Dictionary<object, object> map)
 		{
 			building++;
 			GameObject go = new GameObject(src.name, src.transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
-			building--;
 			go.tag = src.tag;
 			go.activeSelfValue = src.activeSelfValue;
 			go.transform.localPosition = src.transform.localPosition;
@@ -223,6 +223,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in src.transform.children)
 				CloneTree(child.gameObject, go.transform, map);
+			building--;
 			return go;
 		}
 
