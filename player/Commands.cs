@@ -135,8 +135,7 @@ public static class Commands
 		}
 		catch (TargetInvocationException e)
 		{
-			Engine.Output("Exception: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
-			Engine.Exceptions.Add(e.InnerException);
+			Engine.Report(e.InnerException);
 		}
 		Engine.Frame();
 	}

@@ -61,7 +61,7 @@ namespace UnityEngine
 		// Takes an object out of the scene: an asset that Instantiate copies and nothing else sees.
 		public static void MakePrefab(GameObject go) { go.asset = true; }
 
-		public static IEnumerable<GameObject> AllObjects() { return objects.Where(g => !g.destroyed && !IsAsset(g)).ToList(); }
+		public static IEnumerable<GameObject> AllObjects() { return Objects().ToList(); }
 		internal static IEnumerable<GameObject> Objects() { return objects.Where(g => !g.destroyed && !IsAsset(g)); }
 		static bool IsAsset(GameObject g) { return g.transform.root.gameObject.asset; }
 
@@ -389,7 +389,8 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Report(Exception e)
+		// Prints an exception and keeps it, as Unity logs one and goes on.
+		public static void Report(Exception e)
 		{
 			Exceptions.Add(e);
 			Output?.Invoke("Exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
