@@ -77,8 +77,8 @@ public static class Commands
 		return go;
 	}
 
-	// The point on screen where the object is: a GUITexture's rect centre, or a 3D object's point.
-	public static Vector2 PointOf(GameObject go)
+	// The point on screen where the object is: a GUITexture's rect centre, or a 3D object's point and its depth.
+	public static Vector3 PointOf(GameObject go)
 	{
 		GUITexture tex = go.GetComponent<GUITexture>();
 		if (tex != null)
@@ -95,7 +95,13 @@ public static class Commands
 			Engine.Frame();
 			return;
 		}
-		Vector2 p = PointOf(go);
+		Vector3 p = PointOf(go);
+		// No finger reaches a point off the screen or behind the camera.
+		if (!(p.x >= 0f && p.x <= Screen.width && p.y >= 0f && p.y <= Screen.height && p.z >= 0f))
+		{
+			Engine.Output(go.name + " is off the screen, at " + p + ": not " + (touch ? "touched" : "clicked"));
+			return;
+		}
 		Engine.PressMouse(p);
 		if (touch)
 			Engine.AddTouch(new Touch { position = p, phase = TouchPhase.Began, tapCount = 1 });
@@ -119,14 +125,18 @@ public static class Commands
 		Engine.Frame();
 	}
 
-	// What a UI button wired to TYPE.METHOD does: the method runs on the active component of that type.
+	// What a UI button wired to TYPE.METHOD does: the method runs on the active component of that type, or
+	// else on the component of the active object named TYPE that has that method.
 	static void Button(string target, string arg)
 	{
 		string type = target.Substring(0, target.LastIndexOf('.')), method = target.Substring(target.LastIndexOf('.') + 1);
-		Component c = Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(x => x.GetType().Name == type);
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		List<GameObject> active = Engine.AllObjects().Where(g => g.activeInHierarchy).ToList();
+		Component c = active.SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(x => x.GetType().Name == type)
+			?? active.Where(g => g.name == type).SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(x => x.GetType().GetMethod(method, flags) != null);
 		if (c == null)
 			throw new ArgumentException("No active " + type);
-		MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		MethodInfo m = c.GetType().GetMethod(method, flags);
 		ParameterInfo[] ps = m.GetParameters();
 		object[] args = ps.Length == 0 ? null : new[] { ps[0].ParameterType == typeof(int) ? (object)int.Parse(arg) : arg };
 		try

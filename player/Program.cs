@@ -18,7 +18,7 @@ public static class Program
 		{
 			if (line.Trim().Length == 0)
 				continue;
-			Flush(Time.frameCount);
+			Flush(int.MaxValue);
 			Console.WriteLine("> " + line.Trim());
 			try
 			{
@@ -32,7 +32,8 @@ public static class Program
 		Flush(int.MaxValue);
 	}
 
-	// A line that repeats on consecutive frames is printed once, and its count when the run ends.
+	// A line that repeats on consecutive frames within one command is printed once, and its count when the run
+	// or the command ends.
 	static void Print(string line)
 	{
 		int frame = Time.frameCount;

@@ -13,6 +13,7 @@ public static class Scenes
 	public static void Boot()
 	{
 		Engine.SceneBuilder = Build;
+		Engine.HasScene = name => LevelNumber(name) > 0 || scenes.ContainsKey(name);
 		Engine.Build(() =>
 		{
 			Component[] kept = new[] { typeof(gameConfigs), typeof(WebViewExit), typeof(InAppPurchaseManager), typeof(PushNotificator), typeof(GameConfigs2015), typeof(FBMainMenu), typeof(SoundController) }
@@ -29,14 +30,17 @@ public static class Scenes
 
 	public static void Build(string scene)
 	{
-		Action build;
-		int n;
-		if (scene.StartsWith("Level") && int.TryParse(scene.Substring(5), out n) && scene == "Level" + n && n >= 1 && n <= 45)
-			Level(n);
-		else if (scenes.TryGetValue(scene, out build))
-			build();
+		if (LevelNumber(scene) > 0)
+			Level(LevelNumber(scene));
 		else
-			Debug.Log("No scene named " + scene);
+			scenes[scene]();
+	}
+
+	// n for the scene Level1 to Level45, else 0.
+	static int LevelNumber(string scene)
+	{
+		int n;
+		return scene.StartsWith("Level") && int.TryParse(scene.Substring(5), out n) && scene == "Level" + n && n >= 1 && n <= 45 ? n : 0;
 	}
 
 	static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>
@@ -54,11 +58,11 @@ public static class Scenes
 				Get<GameObject>(db, "Right" + i).SetActive(false);
 			}
 			db.RightMarkObj.SetActive(false);
-			Sounds s = On<Sounds>(mm);
+			Sounds s = On<Sounds>(mm, "SoundObj", GameObject.Find("SoundController"));
 			Place(new[] { s.Soundbg, s.SoundONdummy, s.SoundOFFdummy }, .02f, .02f, 0f, 0f);
 			Place(new[] { s.Musicbg, s.MusicONdummy, s.MusicOFFdummy }, .2f, .02f, 0f, 0f);
-			s.SoundObj.AddComponent<AudioSource>();
-			Add<SpriteButtonLeftPos>("SpriteButtonLeftPos", null, "cameraOBj", cam).ValueToMove = 5f;
+			// 1 of Offset's 12.8 units in from the left edge, as SpriteButtonLeftPos1 stands 1 in from the right.
+			Add<SpriteButtonLeftPos>("SpriteButtonLeftPos", null, "cameraOBj", cam).ValueToMove = 1f / 12.8f;
 			Add<SpriteButtonLeftPos1>("SpriteButtonLeftPos1").ValueToMovel = 1f;
 		},
 		["NewGunSelection"] = () =>
@@ -151,7 +155,10 @@ public static class Scenes
 			Cam(-10f, false);
 			BoxCollider pointer = Box("Pointer", null, new Vector3(0f, 2f, 0f), .3f);
 			pointer.isTrigger = true;
-			SpinWheel sw = Add<SpinWheel>("SpinWheel", null, "FinalObj", pointer);
+			// The Spin box hides with TapToSpin, and doesn't turn with the wheel.
+			Transform tap = Add<Transform>("TapToSpin");
+			Box("Spin", tap, new Vector3(0f, -3.5f, 0f));
+			SpinWheel sw = Add<SpinWheel>("SpinWheel", null, "FinalObj", pointer, "TapToSpin", tap);
 			sw.prize = new List<int> { 500, 100, 0, 500, 100, 5000, 500, 100, 0, 500, 100, 0 };
 			sw.animationCurves = new List<AnimationCurve> { AnimationCurve.EaseInOut(0f, 0f, 1f, 1f) };
 			// Segment k sits at 90 + 30(k-1) degrees, so a stop at -30*itemNumber puts segment itemNumber+1 under the pointer.
@@ -164,7 +171,6 @@ public static class Scenes
 				"WatchVideoObj", sw.WatchVideoObj, "Spin1", sw.Spin1, "Spin2", sw.Spin2, "FinalObj", pointer);
 			foreach (GameObject o in new[] { sw.LightObj1, sw.LightObj2, sw.RewardObj, sw.WatchVideoObj, cw.Particles1, cw.Particles2 })
 				o.SetActive(false);
-			Box("Spin", null, new Vector3(0f, -3.5f, 0f));
 		},
 		["FacebookExample"] = () =>
 		{

@@ -2,6 +2,23 @@ using UnityEngine;
 
 public class MainMenu : MonoBehaviour {
 
+	void Start ()
+	{
+		// Gun 1 is the free gun: a first start plays with it until another is chosen.
+		if (!PlayerPrefs.HasKey ("SelectedGunNumber"))
+		{
+			PlayerPrefs.SetInt ("SelectedGunNumber", 1);
+		}
+	}
+
+	void Update ()
+	{
+		if (Input.GetKeyDown (KeyCode.Escape))
+		{
+			WebViewExit.instance.ShowExit ();
+		}
+	}
+
 	public void ButtonActions(string ClickedBtn)
 	{
 		if (ClickedBtn == "Play")

@@ -206,7 +206,12 @@ public class LevelResultTests : GameTest
 		Assert.Equal("Score Text  :\t40", Get<GUIText>("scoretext").text);
 		Run("click Retry", "wait 1");
 		Assert.Equal("Level3", Scene);
-		Run("load LevelFailedd", "frames 1", "click home");
+		// A level chosen from a theme set leaves SelectedLevel 0: there is no Level0, and the screen stays.
+		NewLevelSelection.SelectedLevel = 0;
+		Run("click close", "load LevelFailedd", "frames 1", "click Retry", "wait 1");
+		Assert.True(Logged("Scene 'Level0' couldn't be loaded"));
+		Assert.True(Active("Retry"));
+		Run("click home");
 		Assert.Equal("MainMenu", Scene);
 	}
 }
@@ -221,10 +226,12 @@ public class SpawnerTests : GameTest
 		Run("wait 1.2");
 		Assert.Equal(2, Engine.AllObjects().Count(g => g.name.EndsWith("(Clone)")));
 		Assert.False(Engine.AllObjects().Any(g => g.name == "cube1"));
-		Run("click testing", "frames 10");
-		GameObject sphere = Obj("Sphere");
-		Assert.True(sphere.transform.position.z > -5f && sphere.transform.position.y > 0f);
-		Run("wait 2");
+		Run("move testing 0 1 6", "click testing", "wait 0.5");
+		Vector3 risen = Obj("Sphere").transform.position;
+		Assert.True(risen.z > -5f && risen.y > 0f);
+		Run("wait 1");
+		Assert.True(Obj("Sphere").transform.position.y < risen.y);
+		Run("wait 0.5");
 		Assert.Equal(0, Engine.AllObjects().Count(g => g.name.EndsWith("(Clone)")));
 		Assert.False(Engine.AllObjects().Any(g => g.name == "destroy"));
 	}

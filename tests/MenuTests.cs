@@ -144,6 +144,11 @@ public class SpinWheelTests : GameTest
 		Run("load SpinWheel", "frames 1", "click Spin");
 		Assert.Equal(0, Pref("CanSpin"));
 		Run("wait 21");
+		// The spin is used up: a tap where Spin was turns the wheel no more.
+		Quaternion stopped = Obj("SpinWheel").transform.rotation;
+		Engine.PressMouse(Commands.PointOf(Obj("Spin")));
+		Run("wait 2");
+		Assert.Equal(stopped, Obj("SpinWheel").transform.rotation);
 		Assert.True(Logged("SpinStopped"));
 		GameObject under = null;
 		for (int i = 1; i <= 12; i++)
@@ -202,7 +207,10 @@ public class ExitPromptTests : GameTest
 	public void EscapeShowsThePromptAndYesQuits()
 	{
 		Boot();
-		Run("load NewGunSelection", "frames 1", "key Escape");
+		Run("key Escape");
+		Assert.False(Active("ExitPrompt"));
+		ToMenu();
+		Run("key Escape");
 		Assert.True(Active("ExitPrompt"));
 		Run("button WebViewExit.ButtonActions No");
 		Assert.False(Active("ExitPrompt"));

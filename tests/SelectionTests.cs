@@ -87,16 +87,14 @@ public class GunListTests : GameTest
 		PlayerPrefs.SetInt("GunStatus2", 1);
 		PlayerPrefs.SetInt("SelectedGunNumber", 2);
 		PlayerPrefs.SetInt("TotalScore", 30000);
-		Run("load GunSelection", "frames 1");
-		Get<SelectGun>("Gun3").BuyAction();
+		Run("load GunSelection", "frames 1", "button Gun3.BuyAction");
 		Assert.Equal(5000, Pref("TotalScore"));
 		Assert.Equal(1, Pref("GunStatus3"));
 		Assert.Equal(3, Pref("SelectedGunNumber"));
 		Assert.Equal("SELECTED", Get<SelectGun>("Gun3").StatusText.text);
 		Assert.Equal("SELECT", Get<SelectGun>("Gun2").StatusText.text);
 		Assert.False(Get<SelectGun>("Gun3").Lock.activeSelf);
-		Get<SelectGun>("Gun4").BuyAction();
-		Run("frames 1");
+		Run("button Gun4.BuyAction");
 		Assert.Equal("Store", Scene);
 		Assert.Equal(2, Pref("WentToStore"));
 	}
@@ -160,20 +158,20 @@ public class ThemeTests : GameTest
 	public void ThemesLeadToTheSecondAndThirdSets()
 	{
 		Boot();
-		PlayerPrefs.SetInt("SelectedGunNumber", 1);
-		Run("load ThemeSelection", "frames 1");
+		ToMenu();
+		Run("button MainMenu.ButtonActions Themes", "frames 1");
 		Assert.Equal(1, LevelSelection.level);
 		Assert.Equal(1, Pref("UnlockedLevels"));
-		Run("click Theme2", "frames 1");
+		// A first start plays the third set's first level with the free gun.
+		Run("click Theme3", "frames 1", "click T1Level1", "wait 6");
+		Assert.Equal("Level17", Scene);
+		Run("click close", "touch shoot-button");
+		Assert.Equal("10", Get<GUIText>("ScoreText").text);
+		Run("load ThemeSelection", "frames 1", "click Theme2", "frames 1");
 		Assert.Equal("LevelSelection2", Scene);
 		Assert.Equal(8, Pref("UnlockTheme2"));
 		Run("click " + Get<SelectLevel1>("SelectLevel1").T1Levels[7].name, "wait 1");
 		Assert.Equal("Level16", Scene);
-		Run("click close", "load LevelSelection3", "frames 1");
-		Run("click " + Get<SelectLevel2>("SelectLevel2").T1Levels[1].name, "wait 1");
-		Assert.Equal("LevelSelection3", Scene);
-		Run("click " + Get<SelectLevel2>("SelectLevel2").T1Levels[0].name, "wait 1");
-		Assert.Equal("Level17", Scene);
 		Run("load ThemeSelection", "frames 1", "click Back");
 		Assert.Equal("MainMenu", Scene);
 	}

@@ -36,6 +36,7 @@ public class PurchaseTests : GameTest
 	{
 		Boot();
 		Run("load Store", "frames 1", "button StoreScript.StoreButtonaction Buy2", "button StoreScript.StoreButtonaction Buy7");
+		Assert.True(Logged("Renlatia billingSupportedEvent"));
 		Assert.True(Logged("purchaseFailedEvent"));
 		Assert.Equal(1000, Pref("TotalScore"));
 		Assert.Equal(new[] { "1", "2", "3" }, PlayerPrefsX.GetStringArray(InAppPurchaseManager.pricesArrayKey));

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine.Advertisements
 {
-	public enum ShowResult { Failed, Skipped, Finished }
+	public enum ShowResult { Skipped, Finished }
 
 	public class ShowOptions
 	{
@@ -23,7 +23,6 @@ namespace UnityEngine.Advertisements
 			Debug.Log("Advertisement: initialized (game " + gameId + (testMode ? ", test mode)" : ")"));
 		}
 
-		public static bool IsReady() { return initialized; }
 		public static bool IsReady(string placementId) { return initialized; }
 
 		public static void Show()

@@ -29,12 +29,12 @@ namespace Facebook.Unity
 		public static void ShareLink(Uri contentURL, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
 		{
 			Debug.Log("FB: ShareLink " + contentURL + " -> cancelled");
-			if (callback != null) callback(new DeviceResult { RawResult = "{\"cancelled\":true}", Cancelled = true, PostId = "" });
+			if (callback != null) callback(new DeviceResult { RawResult = "{\"cancelled\":true}", Cancelled = true });
 		}
 
 		static DeviceResult EmptyLink()
 		{
-			return new DeviceResult { RawResult = "{\"url\":\"\"}", Url = "" };
+			return new DeviceResult { RawResult = "{\"url\":\"\"}" };
 		}
 
 		internal static void Reset()

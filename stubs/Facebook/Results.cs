@@ -12,22 +12,14 @@ namespace Facebook.Unity
 
 	public interface IAccessTokenRefreshResult : IResult { }
 
-	public interface IAppLinkResult : IResult
-	{
-		string Url { get; }
-	}
+	public interface IAppLinkResult : IResult { }
 
-	public interface IShareResult : IResult
-	{
-		string PostId { get; }
-	}
+	public interface IShareResult : IResult { }
 
 	public class DeviceResult : IAccessTokenRefreshResult, IAppLinkResult, IShareResult
 	{
 		public string RawResult { get; set; }
 		public string Error { get; set; }
 		public bool Cancelled { get; set; }
-		public string Url { get; set; }
-		public string PostId { get; set; }
 	}
 }

@@ -12,7 +12,7 @@ public static class GoogleIAB
 	public static void init(string publicKey)
 	{
 		Debug.Log("GoogleIAB: init -> billing supported");
-		GoogleIABManager.RaiseBillingSupported();
+		Engine.OnNextFrame(GoogleIABManager.RaiseBillingSupported);
 	}
 
 	public static void queryInventory(string[] skus)

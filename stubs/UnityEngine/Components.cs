@@ -6,7 +6,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public class Texture : Object { }
-	public class Texture2D : Texture { }
 	public class Sprite : Object { }
 	public class AudioClip : Object { public float length = 1f; }
 	public class AnimationClip : Object { public float length = 0.3f; }
@@ -15,7 +14,6 @@ namespace UnityEngine
 	{
 		public Texture texture;
 		public Rect pixelInset;
-		public Color color = Color.white;
 		// The viewport position times the screen, plus the inset; nothing while not shown.
 		public Rect GetScreenRect()
 		{
@@ -68,7 +66,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop;
 		float playingUntil = -1f;
 		public bool isPlaying { get { return Time.time < playingUntil; } }
 		public void Play()
@@ -85,7 +82,6 @@ namespace UnityEngine
 			playingUntil = Mathf.Max(playingUntil, Time.time + shot.length);
 			Engine.Output?.Invoke("Sound: " + shot.name);
 		}
-		public void Stop() { playingUntil = -1f; }
 	}
 }
 
@@ -94,15 +90,11 @@ namespace UnityEngine.UI
 	public class Text : Behaviour
 	{
 		public string text = "";
-		public int fontSize;
-		public Color color = Color.white;
 	}
 
 	public class Image : Behaviour
 	{
-		public Sprite sprite;
 		public float fillAmount = 1f;
-		public Color color = Color.white;
 	}
 }
 
@@ -127,7 +119,5 @@ namespace UnityEngine.EventSystems
 	public class EventTrigger : MonoBehaviour
 	{
 		public virtual void OnPointerClick(PointerEventData eventData) { }
-		public virtual void OnPointerDown(PointerEventData eventData) { }
-		public virtual void OnPointerUp(PointerEventData eventData) { }
 	}
 }

@@ -11,8 +11,9 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		// Host side: the host builds the named scene's objects; every print goes to Output.
+		// Host side: the host builds the named scene's objects, and says which scenes it has; every print goes to Output.
 		public static Action<string> SceneBuilder;
+		public static Func<string, bool> HasScene = name => true;
 		public static Action<string> Output = Console.WriteLine;
 		public static List<Exception> Exceptions = new List<Exception>();
 
@@ -20,6 +21,7 @@ namespace UnityEngine
 		static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static List<Invocation> invokes = new List<Invocation>();
 		static List<Routine> routines = new List<Routine>();
+		static List<Action> nextFrame = new List<Action>();
 		static List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		static int building;
@@ -37,7 +39,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToList())
 				DestroyNow(go);
-			objects.Clear(); behaviours.Clear(); invokes.Clear(); routines.Clear(); destroys.Clear(); touching.Clear();
+			objects.Clear(); behaviours.Clear(); invokes.Clear(); routines.Clear(); nextFrame.Clear(); destroys.Clear(); touching.Clear();
 			Exceptions.Clear();
 			pendingLoad = null; pendingAsync = null; loadedName = ""; sceneNames.Clear(); building = 0; inFrame = false;
 			Time.timeScale = 1f; Time.time = 0f; Time.frameCount = 0; Time.deltaTime = 0f;
@@ -84,6 +86,10 @@ namespace UnityEngine
 				Time.frameCount++;
 				Time.deltaTime = Time.timeScale / 60f;
 				Time.time += Time.deltaTime;
+				List<Action> due = nextFrame;
+				nextFrame = new List<Action>();
+				foreach (Action a in due)
+					a();
 				if (Input.mouseDown)
 					MouseDownEvent();
 				foreach (MonoBehaviour mb in Live())
@@ -140,9 +146,15 @@ namespace UnityEngine
 				hit.collider.gameObject.SendMessage("OnMouseDown");
 		}
 
+		// A service stand-in's answer, on the next frame, as it would come back from the service.
+		internal static void OnNextFrame(Action a) { nextFrame.Add(a); }
+
+		// A scene that the host can't build is not loaded: the error is printed and the current scene stays.
 		internal static void RequestLoad(string name)
 		{
-			if (inFrame)
+			if (!HasScene(name))
+				Output?.Invoke("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+			else if (inFrame)
 				pendingLoad = name;
 			else
 				LoadNow(name);
@@ -292,11 +304,10 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour target, string method)
 		{
 			foreach (Invocation i in invokes)
-				if (i.target == target && (method == null || i.method == method))
+				if (i.target == target && i.method == method)
 					i.cancelled = true;
 			invokes.RemoveAll(i => i.cancelled);
 		}
-		internal static bool IsInvoking(MonoBehaviour target, string method) { return invokes.Any(i => i.target == target && i.method == method && !i.cancelled); }
 
 		static void RunInvokes()
 		{
@@ -327,7 +338,6 @@ namespace UnityEngine
 			Step(r);
 			return new Coroutine();
 		}
-		internal static void StopCoroutines(MonoBehaviour owner) { routines.RemoveAll(r => r.owner == owner); }
 
 		static void Step(Routine r)
 		{
@@ -417,15 +427,13 @@ namespace UnityEngine
 		internal string scene;
 		public bool allowSceneActivation;
 		public bool isDone;
-		public float progress { get { return isDone ? 1f : 0.9f; } }
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+	public enum RuntimePlatform { IPhonePlayer, Android }
 
 	public static class Application
 	{
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
 		public static string loadedLevelName { get { return Engine.loadedName; } }
 		public static int loadedLevel { get { return Engine.SceneIndex(Engine.loadedName); } }
 		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
@@ -444,7 +452,6 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float deltaTime { get; internal set; }
 		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float unscaledDeltaTime { get { return 1f / 60f; } }
 		public static float time { get; internal set; }
 		public static int frameCount { get; internal set; }
 	}
@@ -460,8 +467,6 @@ namespace UnityEngine
 	{
 		public static bool isDebugBuild { get { return true; } }
 		public static void Log(object message) { Engine.Output?.Invoke(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Log(message); }
 	}
 
 	public static class PlayerPrefs
@@ -471,23 +476,18 @@ namespace UnityEngine
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
 		public static void SetInt(string key, int value) { prefs[key] = value; }
-		public static float GetFloat(string key, float defaultValue = 0f) { object v; return prefs.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-		public static void SetFloat(string key, float value) { prefs[key] = value; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static void SetString(string key, string value) { prefs[key] = value; }
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-		public static void DeleteKey(string key) { prefs.Remove(key); }
 		public static void DeleteAll() { prefs.Clear(); }
-		public static void Save() { }
 	}
 
-	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow, A, D, S, W, Mouse0 }
+	public enum KeyCode { Escape, Space }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
@@ -504,9 +504,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButton(int button) { return button == 0 && mouseDown; }
-		public static bool GetMouseButtonUp(int button) { return false; }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch[] touches { get { return touchList.ToArray(); } }
@@ -524,6 +522,4 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
 }

@@ -33,11 +33,6 @@ namespace UnityEngine
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
 			if (go) go.transform.root.gameObject.kept = true;
 		}
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			GameObject go = original as GameObject ?? (original as Component).gameObject;
-			return Instantiate(original, go.transform.position, go.transform.rotation);
-		}
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			GameObject src = original as GameObject ?? (original as Component).gameObject;
@@ -61,7 +56,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types)
 		{
 			this.name = name;
@@ -84,7 +78,6 @@ namespace UnityEngine
 			activeSelfValue = value;
 			Engine.ActiveChanged(this);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T GetComponent<T>()
 		{
@@ -128,7 +121,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>().ToList())
 				Engine.Call(mb, methodName, value);
 		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null); }
 		public void BroadcastMessage(string methodName, object value)
 		{
 			foreach (MonoBehaviour mb in GetComponentsInChildren<MonoBehaviour>())
@@ -142,10 +134,7 @@ namespace UnityEngine
 		public static GameObject CreatePrimitive(PrimitiveType type)
 		{
 			GameObject go = new GameObject(type.ToString());
-			if (type == PrimitiveType.Sphere)
-				go.AddComponent<SphereCollider>();
-			else
-				go.AddComponent<BoxCollider>();
+			go.AddComponent<SphereCollider>();
 			return go;
 		}
 	}
@@ -157,15 +146,9 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName, null); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName, null); }
-		public void BroadcastMessage(string methodName, object value) { go.BroadcastMessage(methodName, value); }
 		internal virtual void AfterClone() { }
 		internal Component Copy() { return (Component)MemberwiseClone(); }
 	}
@@ -184,16 +167,12 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
-		public bool useGUILayout = true;
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, (IEnumerator)Engine.Call(this, methodName, null)); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 		public static void print(object message) { Debug.Log(message); }
 		internal override void AfterClone() { awoken = false; started = false; }
 	}
@@ -207,7 +186,6 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 
 		public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
-		public void SetParent(Transform newParent) { SetParent(newParent, true); }
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			Vector3 pos = position;
@@ -225,7 +203,6 @@ namespace UnityEngine
 			Engine.ActiveChanged(gameObject);
 		}
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public void SetAsLastSibling()
 		{
@@ -265,15 +242,9 @@ namespace UnityEngine
 			return new Vector3(Div(q.x, localScale.x), Div(q.y, localScale.y), Div(q.z, localScale.z));
 		}
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Translate(Vector3 translation) { position += rotation * translation; }
-		public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
 	}
 
-	public class RectTransform : Transform
-	{
-		public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-		public Vector2 sizeDelta;
-	}
+	public class RectTransform : Transform { }
 }

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum PrimitiveType { Sphere }
 
 	public class Camera : Behaviour
 	{
@@ -82,7 +82,6 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -128,7 +127,9 @@ namespace UnityEngine
 			return found;
 		}
 
-		// Moves rigidbodies by the forces added to them, then sends trigger events to overlapping colliders.
+		static readonly Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+
+		// Moves rigidbodies by the forces added to them and by gravity, then sends trigger events to overlapping colliders.
 		internal static void Step()
 		{
 			float dt = Time.deltaTime;
@@ -136,6 +137,8 @@ namespace UnityEngine
 			{
 				rb.velocity += rb.force * (dt / rb.mass);
 				rb.force = Vector3.zero;
+				if (rb.useGravity && !rb.isKinematic)
+					rb.velocity += gravity * dt;
 				if (!rb.isKinematic)
 					rb.transform.position += rb.velocity * dt;
 			}

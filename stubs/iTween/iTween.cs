@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic }
+	public enum EaseType { easeOutCubic }
 
 	enum Kind { Move, Punch, ScaleFrom }
 
@@ -52,9 +52,7 @@ public class iTween : MonoBehaviour
 		t.isLocal = isLocal;
 		t.time = Arg(args, "time") != null ? Convert.ToSingle(Arg(args, "time")) : 1f;
 		object e = Arg(args, "easetype");
-		EaseType named;
 		if (e is EaseType) t.ease = (EaseType)e;
-		else if (e is string && Enum.TryParse((string)e, true, out named)) t.ease = named;
 		else t.ease = EaseType.easeOutCubic;
 		t.Apply(0f);
 	}
@@ -93,12 +91,7 @@ public class iTween : MonoBehaviour
 	{
 		switch (ease)
 		{
-			case EaseType.easeInQuad: return p * p;
-			case EaseType.easeOutQuad: return 1f - (1f - p) * (1f - p);
-			case EaseType.easeInOutQuad: return p < 0.5f ? 2f * p * p : 1f - 2f * (1f - p) * (1f - p);
-			case EaseType.easeInCubic: return p * p * p;
 			case EaseType.easeOutCubic: return 1f - (1f - p) * (1f - p) * (1f - p);
-			case EaseType.easeInOutCubic: return p < 0.5f ? 4f * p * p * p : 1f - 4f * (1f - p) * (1f - p) * (1f - p);
 			default: return p;
 		}
 	}
