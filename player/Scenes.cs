@@ -30,8 +30,9 @@ public static class Scenes
 
 	public static void Build(string scene)
 	{
-		if (LevelNumber(scene) > 0)
-			Level(LevelNumber(scene));
+		int n = LevelNumber(scene);
+		if (n > 0)
+			Level(n);
 		else
 			scenes[scene]();
 	}

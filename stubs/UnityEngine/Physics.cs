@@ -137,10 +137,11 @@ namespace UnityEngine
 			{
 				rb.velocity += rb.force * (dt / rb.mass);
 				rb.force = Vector3.zero;
-				if (rb.useGravity && !rb.isKinematic)
+				if (rb.isKinematic)
+					continue;
+				if (rb.useGravity)
 					rb.velocity += gravity * dt;
-				if (!rb.isKinematic)
-					rb.transform.position += rb.velocity * dt;
+				rb.transform.position += rb.velocity * dt;
 			}
 			List<Collider> all = Colliders();
 			for (int i = 0; i < all.Count; i++)

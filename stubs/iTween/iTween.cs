@@ -12,7 +12,6 @@ public class iTween : MonoBehaviour
 	Kind kind;
 	bool isLocal, done;
 	float time, elapsed;
-	EaseType ease;
 	Vector3 from, to;
 
 	public static Hashtable Hash(params object[] args)
@@ -51,9 +50,6 @@ public class iTween : MonoBehaviour
 		t.to = to;
 		t.isLocal = isLocal;
 		t.time = Arg(args, "time") != null ? Convert.ToSingle(Arg(args, "time")) : 1f;
-		object e = Arg(args, "easetype");
-		if (e is EaseType) t.ease = (EaseType)e;
-		else t.ease = EaseType.easeOutCubic;
 		t.Apply(0f);
 	}
 
@@ -87,14 +83,8 @@ public class iTween : MonoBehaviour
 		return null;
 	}
 
-	static float Ease(EaseType ease, float p)
-	{
-		switch (ease)
-		{
-			case EaseType.easeOutCubic: return 1f - (1f - p) * (1f - p) * (1f - p);
-			default: return p;
-		}
-	}
+	// Every tween eases out cubic, the one ease that the game asks for.
+	static float Ease(float p) { return 1f - (1f - p) * (1f - p) * (1f - p); }
 
 	void Update()
 	{
@@ -114,12 +104,12 @@ public class iTween : MonoBehaviour
 		Transform tr = transform;
 		if (kind == Kind.Move)
 		{
-			Vector3 v = p >= 1f ? to : from + (to - from) * Ease(ease, p);
+			Vector3 v = p >= 1f ? to : from + (to - from) * Ease(p);
 			if (isLocal) tr.localPosition = v; else tr.position = v;
 		}
 		else if (kind == Kind.Punch)
 			tr.localScale = p >= 1f ? from : from + to * (MathF.Sin(p * MathF.PI * 6f) * (1f - p));
 		else
-			tr.localScale = p >= 1f ? to : from + (to - from) * Ease(ease, p);
+			tr.localScale = p >= 1f ? to : from + (to - from) * Ease(p);
 	}
 }
