@@ -230,7 +230,7 @@ public static class Scenes
 		Add<rotate>("rotate", null, set);
 
 		// Targets at distance 10 around the camera, each on its own line of sight 20 degrees of yaw apart, the character at -40;
-		// the special bottle at -60, as SmoothMouseLook turns no further than 85 degrees either way.
+		// the special bottle at -60.
 		string[] tags = { "bottleblue", "bottlered", "bottleGreen", "bottleYellow", "bottlePink", "Spclbottle", "Box" };
 		float[] yaws = { 0f, 20f, 40f, 60f, 80f, -60f, -20f, -40f };
 		Vector3[] at = yaws.Select(y => Quaternion.Euler(0f, y, 0f) * new Vector3(0f, 0f, 10f)).ToArray();

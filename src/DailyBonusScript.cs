@@ -5,8 +5,8 @@ using System;
 
 /// <summary>
 /// Runs the daily login bonus on menu start. Streak state lives in PlayerPrefs: DifferentDate is
-/// today's day of month minus the anchor day in TotalDays, and Previousvalue is the offset expected
-/// on the next visit.
+/// today's day of month minus the anchor day in TotalDays, plus ValueToAdd from past months, and
+/// Previousvalue is the offset expected on the next visit.
 /// </summary>
 public class DailyBonusScript : MonoBehaviour {
 
@@ -57,7 +57,7 @@ public class DailyBonusScript : MonoBehaviour {
 
 	void Start () {
 
-	// Runs first, so HowManyDays is computed from Previousvalue as it was before today's claim.
+	// Runs first, so HowManyDays is computed from Previousvalue as stored for today's bonus.
 	GiveDailyBonus();
 
 	HowManyDays =PlayerPrefs.GetInt("Previousvalue") +1;
@@ -89,10 +89,11 @@ public class DailyBonusScript : MonoBehaviour {
 
 		}
 
-		// A smaller month, as when the year rolls over, only updates the stored month.
+		// A smaller month, as when the year rolls over, moves ValueToAdd on as a later month does.
 		if(PlayerPrefs.GetInt("MonthNumber") > NumberOfMonth )
 		{
 			Debug.Log("Dec Month");
+			PlayerPrefs.SetInt ("ValueToAdd",PlayerPrefs.GetInt ("Previousvalue") + (PlayerPrefs.GetInt("TotalDays")-1) );
 			PlayerPrefs.SetInt("MonthNumber",NumberOfMonth );
 
 		}
@@ -123,17 +124,17 @@ public class DailyBonusScript : MonoBehaviour {
 		}
 
 
-		// Example: anchor 10 and today the 13th gives 3. It can be negative once the day of month
-		// drops below the anchor.
-		PlayerPrefs.SetInt ("DifferentDate", NumberOfDay -  PlayerPrefs.GetInt ("TotalDays"));
+		// Example: anchor 10 and today the 13th gives 3. ValueToAdd carries the offset on across a
+		// month end, so the 1st after a claim on the last day matches Previousvalue.
+		PlayerPrefs.SetInt ("DifferentDate", NumberOfDay -  PlayerPrefs.GetInt ("TotalDays") + PlayerPrefs.GetInt ("ValueToAdd"));
 
 		Debug.Log ("DifferentDate" +  PlayerPrefs.GetInt ("DifferentDate"));
 
 
 
-		// A claim sets Previousvalue to DifferentDate + 1, so a visit on the next calendar day
-		// matches and extends the streak. Example: a claim on the 10th (offset 0) stores 1, and on
-		// the 11th the offset is 1.
+		// Opening the bonus page sets Previousvalue to DifferentDate + 1, so a visit on the next
+		// calendar day matches and extends the streak. Example: a bonus on the 10th (offset 0)
+		// stores 1, and on the 11th the offset is 1.
 		if(   PlayerPrefs.GetInt ("DifferentDate") == PlayerPrefs.GetInt ("Previousvalue") )
 		{
 			Debug.Log ("NotSkippedDay");
@@ -156,7 +157,8 @@ public class DailyBonusScript : MonoBehaviour {
 		}
 
 
-		// A claim sets this to 0, so a relaunch on the same day goes straight to the menu.
+		// Opening the bonus page sets this to 0, so a relaunch on the same day goes straight to the
+		// menu.
 		if( PlayerPrefs.GetInt("CallTheDailyBonus") ==0 )
 		{
 			Debug.Log("Dont Call The Bonus Page");
@@ -316,6 +318,12 @@ public class DailyBonusScript : MonoBehaviour {
 
 			PlayerPrefs.SetInt("CanPlayDailyChallenge",1);
 			Debug.Log("Call The Bonus Page");
+
+			// Today's bonus is paid on opening, so the streak is stored now: a relaunch before the
+			// claim goes straight to the menu.
+			PlayerPrefs.SetInt ("Previousvalue" ,1 + PlayerPrefs.GetInt ("DifferentDate"));
+			PlayerPrefs.SetInt ("TempForMonth" ,1);
+			PlayerPrefs.SetInt("CallTheDailyBonus",0);
 		}
 
 		Debug.Log ("PReviousValue" + PlayerPrefs.GetInt ("Previousvalue"));

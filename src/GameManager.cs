@@ -292,8 +292,9 @@ public class GameManager : MonoBehaviour {
                 
                 Invoke("ReStart", 0.5f);
                 iTween.PunchScale(restartbtn.gameObject, iTween.Hash("x", -0.01, "y", -0.01));
-                // Unfreezes the game so the delayed ReStart can fire. The same holds for Resume
-                // and HomePage below.
+                // Unfreezes the game so the delayed ReStart can fire, and drops a freeze still
+                // pending from Escape. The same holds for Resume and HomePage below.
+                CancelInvoke("MakeTimeZero");
                 Time.timeScale = 1;
             }
             if (resumebtn.GetScreenRect().Contains(Input.mousePosition) && pausepage.activeInHierarchy)
@@ -301,6 +302,7 @@ public class GameManager : MonoBehaviour {
                 SoundController.Static.PlayClickSound();
                 iTween.PunchScale(resumebtn.gameObject, iTween.Hash("x", -0.01, "y", -0.01));
                 Invoke("Resume", 0.4f);
+                CancelInvoke("MakeTimeZero");
                 Time.timeScale = 1;
             }
             if(pauseHome.GetScreenRect().Contains(Input.mousePosition) && pausepage.activeInHierarchy)
@@ -308,6 +310,7 @@ public class GameManager : MonoBehaviour {
                 SoundController.Static.PlayClickSound();
                 iTween.PunchScale(pauseHome.gameObject, iTween.Hash("x", -0.01, "y", -0.01));
                 Invoke("HomePage", 0.5f);
+                CancelInvoke("MakeTimeZero");
                 Time.timeScale = 1;
 			}	
 			

@@ -624,7 +624,7 @@ public class GunSelection : MonoBehaviour {
 	}
 	void Gun6LeftValues()
 	{
-		Gun6.transform.localScale = Vector3.Lerp (Gun6.transform.localScale, new Vector3 (5.368f, 8.096f, 6.325f),Time.deltaTime * 1.5f);
+		Gun6.transform.localScale = Vector3.Lerp (Gun6.transform.localScale, new Vector3 (7.057f, 9.026f, 5.98f),Time.deltaTime * 1.5f);
 		Gun6.transform.localPosition = Vector3.Lerp (Gun6.transform.localPosition, new Vector3 (-1f, -0f, 1.25f),Time.deltaTime * 1.5f);
 		Quaternion ForChange1 = Quaternion.Euler (0f, 80f, 0f);
 		Gun6.transform.rotation = Quaternion.Slerp(Gun6.transform.rotation,ForChange1, Time.deltaTime * 150f);
@@ -684,7 +684,7 @@ public class GunSelection : MonoBehaviour {
 	}
 	void Gun9LeftValues()
 	{
-		Gun8.transform.localScale = Vector3.Lerp (Gun8.transform.localScale, new Vector3 (4.654f, 4.654f, 4.654f),Time.deltaTime * 1.5f);
+		Gun9.transform.localScale = Vector3.Lerp (Gun9.transform.localScale, new Vector3 (15f, 15f, 15f),Time.deltaTime * 1.5f);
 		Gun9.transform.localPosition = Vector3.Lerp (Gun9.transform.localPosition, new Vector3 (-1.2f, 0f, 2.2f),Time.deltaTime * 1.5f);
 		Quaternion ForChange1 = Quaternion.Euler (0f, 256f, 0f);
 		Gun9.transform.rotation = Quaternion.Slerp(Gun9.transform.rotation,ForChange1, Time.deltaTime * 150f);
@@ -1050,8 +1050,8 @@ public class GunSelection : MonoBehaviour {
 		CheckLocks ();
 
 		// Forward layout for each count. The blocks for counts 5 to 10 do not test IsClickRight,
-		// so they also run every frame after a Prev press to those counts, together with the
-		// reverse block for the same count.
+		// so they also restore a saved gun. After a Prev press to counts 5 to 9 they stand aside
+		// for the reverse block of the same count.
 		if (CurrentCount == 2 && IsClickRight == true) {
 			Gun3Obj.gameObject.SetActive (true);
 			FirstObj.transform.position = Vector3.Lerp (FirstObj.transform.position, OutMovePosLeft.transform.position, Time.deltaTime * 1.5f);
@@ -1114,7 +1114,7 @@ public class GunSelection : MonoBehaviour {
 			Gun5RightValues ();
 		}
 
-		if (CurrentCount == 5) 
+		if (CurrentCount == 5 && IsClickedLeft == false) 
 		{
 			Gun6Obj.gameObject.SetActive (true);
 
@@ -1133,7 +1133,7 @@ public class GunSelection : MonoBehaviour {
 			Gun5OriginalValues ();
 			Gun6RightValues ();
 		}
-		if (CurrentCount == 6) 
+		if (CurrentCount == 6 && IsClickedLeft == false) 
 		{
 			Gun7Obj.gameObject.SetActive (true);
 
@@ -1152,7 +1152,7 @@ public class GunSelection : MonoBehaviour {
 			Gun6OriginalValues ();
 			Gun7RightValues ();
 		}
-		if (CurrentCount == 7) 
+		if (CurrentCount == 7 && IsClickedLeft == false) 
 		{
 			Gun8Obj.gameObject.SetActive (true);
 			Gun5Obj.transform.position = Vector3.Lerp (Gun5Obj.transform.position, OutMovePosLeft.transform.position, Time.deltaTime * 1.5f);
@@ -1171,7 +1171,7 @@ public class GunSelection : MonoBehaviour {
 			Gun8RightValues ();
 		}
 
-		if (CurrentCount == 8)
+		if (CurrentCount == 8 && IsClickedLeft == false)
 		{
 			Gun9Obj.gameObject.SetActive (true);
 			Gun6Obj.transform.position = Vector3.Lerp (Gun6Obj.transform.position, OutMovePosLeft.transform.position, Time.deltaTime * 1.5f);
@@ -1189,7 +1189,7 @@ public class GunSelection : MonoBehaviour {
 			Gun8OriginalValues ();
 			Gun9RightValues ();
 		}
-		if (CurrentCount == 9) 
+		if (CurrentCount == 9 && IsClickedLeft == false) 
 		{
 			Gun10Obj.gameObject.SetActive (true);
 			Gun7Obj.transform.position = Vector3.Lerp (Gun7Obj.transform.position, OutMovePosLeft.transform.position, Time.deltaTime * 1.5f);

@@ -29,6 +29,11 @@ public class PushNotificator : MonoBehaviour
         GameConfigs2015.TesterEventIm += imtester;
     }
 
+    void OnDestroy()
+    {
+        GameConfigs2015.TesterEventIm -= imtester;
+    }
+
 
 
     void imtester(bool iam)

@@ -76,6 +76,14 @@ public class SelectLevel : MonoBehaviour
 				}
 				     
 				Check();
+				// Rescales every child texture from its current inset first, so the textures
+				// sized below keep their own sizes.
+				allTextures = transform.GetComponentsInChildren<GUITexture> ();
+				for(int i=0;i<allTextures.Length;i++)
+				{
+						GuiTextureSizer(allTextures[i],allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);
+						
+				}
 				GuiTextureSizer(BG,1092f,584f);				
 				GuiTextureSizer(loading,1280f,800f);
 				GuiTextureSizer(Back,120f,76f);				
@@ -103,16 +111,6 @@ public class SelectLevel : MonoBehaviour
 				}
 				for (int i = 0; i < LevelsImages.Length; i++) {
 						GuiTextureSizer(LevelsImages[i],704f,436f);				
-				}
-				
-				// Rescales every child texture from its current inset. A texture already sized
-				// above is scaled again, so its final size is multiplied twice by the screen
-				// ratio.
-				allTextures = transform.GetComponentsInChildren<GUITexture> ();
-				for(int i=0;i<allTextures.Length;i++)
-				{
-						GuiTextureSizer(allTextures[i],allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);
-						
 				}
 				// Clamps progress to 1..45. It is used as a 1-based index below, so 0 would make
 				// index -1 and anything over 45 would run past the arrays.

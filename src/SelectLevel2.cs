@@ -24,18 +24,18 @@ public class SelectLevel2 : MonoBehaviour
 
 		void Start()
 		{
+				allTextures = transform.GetComponentsInChildren<GUITexture> ();
+				for(int i=0;i<allTextures.Length;i++)
+				{
+						GuiTextureSizer(allTextures[i],allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);
+						
+				}
 				GuiTextureSizer(BG,800f,1280f);
 				GuiTextureSizer(loading,800f,1280f);
 				GuiTextureSizer(Back,300f,95f);
 				for(int i = 0; i < T1Levels.Length; i++)
 				{
 						GuiTextureSizer(T1Levels[i],97f,89f);															
-				}
-				allTextures = transform.GetComponentsInChildren<GUITexture> ();
-				for(int i=0;i<allTextures.Length;i++)
-				{
-						GuiTextureSizer(allTextures[i],allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);
-						
 				}
 
 				if(PlayerPrefs.GetInt("UnlockTheme3")<=0)

@@ -172,8 +172,8 @@ public class SmoothMouseLook : MonoBehaviour {
 					// A new shot is refused while the selected gun's "Shoot" animation is still
 					// playing, which limits fire rate to the animation length.
 					if(!TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber")-1].GetComponent<Animation>().IsPlaying("Shoot")){
-						SoundController.Static.playgunshot ();
 				if (touch.phase == TouchPhase.Began) {
+						SoundController.Static.playgunshot ();
 						// Resetting the flag lets each shot break at most one bottle.
 						test=false;
 						gun.GetComponent<Animation>().Play("shoot");
@@ -337,8 +337,9 @@ public class SmoothMouseLook : MonoBehaviour {
 			rotationX -= offset;
 			rotationY += offset1;
 
-			rotationX = ClampAngle (rotationX, minimumX, maximumX);
-			rotationY = ClampAngle (rotationY, minimumY, maximumY);
+			// rotationX is the pitch and rotationY the yaw, so pitch takes the ±85 limits.
+			rotationX = ClampAngle (rotationX, minimumY, maximumY);
+			rotationY = ClampAngle (rotationY, minimumX, maximumX);
 
 			
 			transform.eulerAngles = new Vector3(rotationX, rotationY, 0);

@@ -24,17 +24,18 @@ public class Sounds : MonoBehaviour {
 	}
 	
 	void Start () {
+		// Each child's scene inset is treated as its size at 1280x800 and rescaled, before the
+		// textures below get their own sizes.
+		allTextures = gameObject.transform.GetComponentsInChildren<GUITexture>();
+		
+		for(int i=0;i<allTextures.Length;i++)
+			GuiTextureSizer(allTextures[i],allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);
 		GuiTextureSizer(Soundbg,157f,55f);
 		GuiTextureSizer(SoundONdummy,73f,46f);
 		GuiTextureSizer(SoundOFFdummy,73f,46f);
 		GuiTextureSizer(Musicbg,157f,55f);
 		GuiTextureSizer(MusicONdummy,73f,46f);
 		GuiTextureSizer(MusicOFFdummy,73f,46f);
-		// Each child's scene inset is treated as its size at 1280x800 and rescaled.
-		allTextures = gameObject.transform.GetComponentsInChildren<GUITexture>();
-		
-		for(int i=0;i<allTextures.Length;i++)
-			GuiTextureSizer(allTextures[i],allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);
 	}
 	
 	void Update ()

@@ -25,9 +25,8 @@ public class SpinWheel : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		spinning = false;
-		// Integer division: 8 prizes give 45 degrees, but 7 give 51 instead of 51.43, so the slots
-		// drift slightly.
-		anglePerItem = 360/prize.Count;
+		// 8 prizes give 45 degrees, and 7 give 51.43.
+		anglePerItem = 360f/prize.Count;
 
 		if (PlayerPrefs.GetInt ("CanSpin") == 1) {
 			Spin1.gameObject.SetActive (true);
@@ -109,9 +108,9 @@ public class SpinWheel : MonoBehaviour {
 
 		float timer = 0.0f;
 		float startAngle = transform.eulerAngles.z;
-		// Making the target relative to the current angle lets repeated spins start from wherever
-		// the wheel stopped.
-		maxAngle = maxAngle - startAngle;
+		// Turning on by the current angle too lets repeated spins start from wherever the wheel
+		// stopped and still end at -maxAngle, on the chosen slot.
+		maxAngle = maxAngle + startAngle;
 
 		int animationCurveNumber =0;
 		Debug.Log("Animation Curve No. : " + animationCurveNumber);

@@ -25,17 +25,16 @@ public class ThemeSelection : MonoBehaviour {
 	
 	
 	void Start () {
+		allTextures = gameObject.transform.GetComponentsInChildren<GUITexture>();
+		
+		for(int i=0;i<allTextures.Length;i++)
+			GuiTextureSizer(allTextures[i],allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);
 		GuiTextureSizer(Theme1,300f,283f);
 		GuiTextureSizer(Theme2,300f,283f);
 		GuiTextureSizer(Theme3,300f,283f);
 		GuiTextureSizer(Back,305f,100f);
 		// A background at the full reference size always fills the screen.
 		GuiTextureSizer(BG,800f,1280f);
-		
-		allTextures = gameObject.transform.GetComponentsInChildren<GUITexture>();
-		
-		for(int i=0;i<allTextures.Length;i++)
-			GuiTextureSizer(allTextures[i],allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);
 	}
 	
 	void Update ()

@@ -123,6 +123,15 @@ public class PlayLevelTests : GameTest
 	}
 
 	[Fact]
+	public void DragsTurnTheCameraRoundButTiltItNoFurtherThan85Degrees()
+	{
+		Boot();
+		PlayLevel(1);
+		Run("drag 500 0", "drag 0 600");
+		Assert.Equal(new Vector3(275f, 100f, 0f), Obj("Main Camera").transform.eulerAngles);
+	}
+
+	[Fact]
 	public void AHeadShotFailsTheLevel()
 	{
 		Boot();

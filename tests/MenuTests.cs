@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -44,6 +45,15 @@ public class DailyBonusTests : GameTest
 		Boot();
 		Assert.Equal(1, Pref("CurrentDayCount"));
 		Assert.Equal(1000, Pref("TotalScore"));
+		// The last claim was on the 31st of last month: the 1st goes on, a later day starts again.
+		Engine.Reset();
+		PlayerPrefs.DeleteAll();
+		Claimed(0, 2);
+		PlayerPrefs.SetInt("MonthNumber", DateTime.UtcNow.Month == 1 ? 12 : DateTime.UtcNow.Month - 1);
+		PlayerPrefs.SetInt("TotalDays", 31);
+		Boot();
+		Assert.True(Active("DailyBonusObj"));
+		Assert.Equal(DateTime.UtcNow.Day == 1 ? 3 : 1, Pref("CurrentDayCount"));
 	}
 
 	[Fact]
@@ -56,6 +66,15 @@ public class DailyBonusTests : GameTest
 		Assert.Equal(1000, Pref("TotalScore"));
 		Assert.False(Active("DailyBonusObj"));
 		Assert.True(Get<MainMenu>("MainMenu").enabled);
+		// Left before the claim, the bonus is not paid again.
+		Engine.Reset();
+		PlayerPrefs.DeleteAll();
+		Boot();
+		Engine.Reset();
+		Boot();
+		Assert.Equal(1000, Pref("TotalScore"));
+		Assert.Equal(1, Pref("CurrentDayCount"));
+		Assert.False(Active("DailyBonusObj"));
 	}
 
 	[Fact]
@@ -150,15 +169,25 @@ public class SpinWheelTests : GameTest
 		Run("wait 2");
 		Assert.Equal(stopped, Obj("SpinWheel").transform.rotation);
 		Assert.True(Logged("SpinStopped"));
-		GameObject under = null;
-		for (int i = 1; i <= 12; i++)
-			if (under == null || Vector3.Distance(Obj(i.ToString()).transform.position, Obj("Pointer").transform.position) < Vector3.Distance(under.transform.position, Obj("Pointer").transform.position))
-				under = Obj(i.ToString());
-		int segment = int.Parse(under.name);
+		int segment = Under();
 		Assert.Equal(segment, Pref("RewardCollected"));
 		int before = Pref("TotalScore");
 		Run("button CheckWhichColl.ButtonActions Collect");
 		Assert.Equal(before + Coins[segment], Pref("TotalScore"));
+		// A second spin, from where the wheel rests, stops on the prize it draws.
+		PlayerPrefs.SetInt("CanSpin", 1);
+		Run("frames 1", "click Spin", "wait 21");
+		Assert.Equal("Prize: " + Coins[Under()], Log.Last(l => l.StartsWith("Prize: ")));
+	}
+
+	// The segment nearest the pointer.
+	static int Under()
+	{
+		GameObject under = null;
+		for (int i = 1; i <= 12; i++)
+			if (under == null || Vector3.Distance(Obj(i.ToString()).transform.position, Obj("Pointer").transform.position) < Vector3.Distance(under.transform.position, Obj("Pointer").transform.position))
+				under = Obj(i.ToString());
+		return int.Parse(under.name);
 	}
 
 	void Collect(int segment)

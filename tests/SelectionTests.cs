@@ -49,6 +49,9 @@ public class GunCarouselTests : GameTest
 		Assert.False(Active("NextBtn"));
 		Assert.True(Active("PrevBtn"));
 		Assert.True(Active("BuyBtn"));
+		// Back to 9, gun 9 settles where the reverse step puts it.
+		Run("move MiddleMovePosBack 0 0 -1", "button GunSelection.ButtonActions Prev", "wait 5");
+		Assert.True(Vector3.Distance(Obj("MiddleMovePosBack").transform.position, Obj("Gun9Obj").transform.position) < 0.01f);
 	}
 
 	[Fact]
@@ -160,6 +163,8 @@ public class ThemeTests : GameTest
 		Boot();
 		ToMenu();
 		Run("button MainMenu.ButtonActions Themes", "frames 1");
+		// Sized once for the screen, the background at the page's full size fills it.
+		Assert.Equal(new Rect(0f, 0f, 1280f, 800f), Get<GUITexture>("BG").pixelInset);
 		Assert.Equal(1, LevelSelection.level);
 		Assert.Equal(1, Pref("UnlockedLevels"));
 		// A first start plays the third set's first level with the free gun.

@@ -280,7 +280,11 @@ namespace UnityEngine
 				foreach (Transform child in go.transform.children.ToList())
 					DestroyNow(child.gameObject);
 				foreach (Component c in go.components)
+				{
+					if (c is MonoBehaviour)
+						Call((MonoBehaviour)c, "OnDestroy", null);
 					c.destroyed = true;
+				}
 				if (go.transform.parentValue != null)
 					go.transform.parentValue.children.Remove(go.transform);
 				go.destroyed = true;
