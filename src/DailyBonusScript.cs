@@ -74,9 +74,7 @@ public class DailyBonusScript : MonoBehaviour {
 
 
 		
-		// Yields the month as 1 to 12.
-		string month = String.Format("{0:D1}",currentdate.Month);
-		int NumberOfMonth = Int32.Parse (month);
+		int NumberOfMonth = currentdate.Month;
 
 
 		// TempForMonth stays 0 until the first claim, so until then MonthNumber simply follows the
@@ -110,8 +108,7 @@ public class DailyBonusScript : MonoBehaviour {
 
 
 
-		string day = String.Format("{0:D1}", currentdate.Day);
-		int NumberOfDay = Int32.Parse (day);
+		int NumberOfDay = currentdate.Day;
 		
 		Debug.Log ("DayNumber" + NumberOfDay);
 

@@ -248,7 +248,7 @@ public class GameManager : MonoBehaviour {
         {
             // While the pause is pending, timeScale is still 1 but the HUD is already hidden, so
             // the resume branch below cannot fire in the same key press.
-            if (Time.timeScale == 1 && HUD.gameObject.gameObject.activeInHierarchy)
+            if (Time.timeScale == 1 && HUD.gameObject.activeInHierarchy)
             {
 
                 HUD.gameObject.SetActive(false);
@@ -263,7 +263,7 @@ public class GameManager : MonoBehaviour {
                 Invoke("MakeTimeZero", 0.5f);
             }
 
-            if (Time.timeScale == 0 && !HUD.gameObject.gameObject.activeInHierarchy)
+            if (Time.timeScale == 0 && !HUD.gameObject.activeInHierarchy)
             {
                 SoundController.Static.PlayClickSound();
                 iTween.PunchScale(resumebtn.gameObject, iTween.Hash("x", -0.01, "y", -0.01));
@@ -348,8 +348,7 @@ public class GameManager : MonoBehaviour {
 	
 	void  levelnum(){
 		
-		string claevelno = "LevelSelection" + levelno;
-		Application.LoadLevel(claevelno);
+		Application.LoadLevel("LevelSelection" + levelno);
 	}
 	
 	void CheckforFail(){

@@ -25,7 +25,7 @@ public class LevelSelection : MonoBehaviour {
 	void Start()
 	{
 
-		allTextures = (GUITexture[])transform.GetComponentsInChildren<GUITexture> ();
+		allTextures = transform.GetComponentsInChildren<GUITexture> ();
 		
 		
 		SetUIResolution();	

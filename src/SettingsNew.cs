@@ -25,7 +25,7 @@ public class SettingsNew : MonoBehaviour
 		Time.timeScale = 0;
 		CanClikClose = false;
 
-		allTextures = (GUITexture[])transform.GetComponentsInChildren<GUITexture> ();	
+		allTextures = transform.GetComponentsInChildren<GUITexture> ();	
 		SetUIResolution();
 
 

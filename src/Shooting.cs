@@ -47,7 +47,7 @@ public class Shooting : MonoBehaviour {
 						{
 							if(Time.timeScale==1){
 								
-								GameObject rocket = (GameObject)Instantiate(rocketPrefab, barrelEnd.position, barrelEnd.rotation);
+								GameObject rocket = Instantiate(rocketPrefab, barrelEnd.position, barrelEnd.rotation);
 
 								if(rocket)
 								{

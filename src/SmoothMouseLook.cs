@@ -97,8 +97,7 @@ public class SmoothMouseLook : MonoBehaviour {
 		originalRotation = myTransform.localRotation;
 
 		print (originalRotation);
-		Vector3 xx = new Vector3(0,Camera.main.transform.eulerAngles.y,0);
-		originalRotation.eulerAngles = xx;
+		originalRotation.eulerAngles = new Vector3(0,Camera.main.transform.eulerAngles.y,0);
 
 		sensitivityAmt=sensitivity;
 	}
