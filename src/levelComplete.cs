@@ -33,8 +33,7 @@ public class levelComplete : MonoBehaviour {
 	}
 	void Awake ()
 	{
-		// -1 is SleepTimeout.NeverSleep, so the screen stays on.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		#region Theme Scores checking according to level complete in each theme
 		//Check For Theme 2
 		Debug.Log(PlayerPrefs.GetInt ("UnlockTheme1"));

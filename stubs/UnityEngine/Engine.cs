@@ -467,6 +467,11 @@ namespace UnityEngine
 		public static int sleepTimeout = -2;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class Debug
 	{
 		public static bool isDebugBuild { get { return true; } }
