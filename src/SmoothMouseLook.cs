@@ -39,9 +39,9 @@ public class SmoothMouseLook : MonoBehaviour {
 	
 	public GameObject[] TotalGuns;
 
-	public static SmoothMouseLook instnce;
+	public static SmoothMouseLook instance;
 	public static bool missionclicked;
-	bool test;
+	bool bottleHit;
 
 	public GameObject particalsBlue;
 	public GameObject particalsGreen;
@@ -56,7 +56,7 @@ public class SmoothMouseLook : MonoBehaviour {
 	GameObject cam;
 	void Awake()
 	{
-		instnce = this;
+		instance = this;
 
 		TotalGuns = new GameObject[10];
 		TotalGuns [0] = GameObject.Find ("Gun1");
@@ -174,7 +174,7 @@ public class SmoothMouseLook : MonoBehaviour {
 				if (touch.phase == TouchPhase.Began) {
 						SoundController.Static.playgunshot ();
 						// Resetting the flag lets each shot break at most one bottle.
-						test=false;
+						bottleHit=false;
 						gun.GetComponent<Animation>().Play("shoot");
 						TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber")-1].GetComponent<Animation>().Play("Shoot");
 						// Hits only register at normal time scale and with bullets left; the shot
@@ -202,8 +202,8 @@ public class SmoothMouseLook : MonoBehaviour {
 							
 								if (hit.collider.gameObject.tag == "bottleblue") {
 									
-									if(!test){
-										test=true;
+									if(!bottleHit){
+										bottleHit=true;
 										SoundController.Static.Playbottleshoot();
 										GameObject obj=Instantiate(particalsBlue,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
 										Destroy(obj,1f);
@@ -217,8 +217,8 @@ public class SmoothMouseLook : MonoBehaviour {
 									print ("collision happend");
 								}
 								if (hit.collider.gameObject.tag == "bottlered") {
-									if(!test){
-										test=true;
+									if(!bottleHit){
+										bottleHit=true;
 										SoundController.Static.Playbottleshoot();
 										Debug.Log("red");
 										GameObject obj=Instantiate(particalsRed,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
@@ -233,8 +233,8 @@ public class SmoothMouseLook : MonoBehaviour {
 									print ("collision happend");
 								}
 								if (hit.collider.gameObject.tag == "bottleGreen") {
-									if(!test){
-										test=true;
+									if(!bottleHit){
+										bottleHit=true;
 										SoundController.Static.Playbottleshoot();
 										
 										print("green");
@@ -250,8 +250,8 @@ public class SmoothMouseLook : MonoBehaviour {
 									print ("collision happend");
 								}
 								if (hit.collider.gameObject.tag == "bottleYellow") {
-									if(!test){
-										test=true;
+									if(!bottleHit){
+										bottleHit=true;
 										SoundController.Static.Playbottleshoot();
 										GameObject obj=Instantiate(particalsYellow,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
 										Destroy(obj,1f);
@@ -265,8 +265,8 @@ public class SmoothMouseLook : MonoBehaviour {
 									print ("collision happend");
 								}
 								if (hit.collider.gameObject.tag == "bottlePink") {
-									if(!test){
-										test=true;
+									if(!bottleHit){
+										bottleHit=true;
 										SoundController.Static.Playbottleshoot();
 										GameObject obj=Instantiate(particalsPink,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
 										Destroy(obj,1f);
@@ -281,8 +281,8 @@ public class SmoothMouseLook : MonoBehaviour {
 								}
 
 								if (hit.collider.gameObject.tag == "Spclbottle") {
-									if(!test){
-										test=true;
+									if(!bottleHit){
+										bottleHit=true;
 										SoundController.Static.Playbottleshoot();
 										GameObject obj=Instantiate(particalsSpcl,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
 

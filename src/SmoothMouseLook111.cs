@@ -72,9 +72,9 @@ public GUITexture button;
 	void  Update()
 	{
         // SelectedGunNumber is stored 1-based. Shoot is not restarted while it is still playing.
-        if (Input.GetMouseButtonDown(0)&& !SmoothMouseLook.instnce.TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber") - 1].GetComponent<Animation>().IsPlaying("Shoot"))
+        if (Input.GetMouseButtonDown(0)&& !SmoothMouseLook.instance.TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber") - 1].GetComponent<Animation>().IsPlaying("Shoot"))
         {
-            SmoothMouseLook.instnce.TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber") - 1].GetComponent<Animation>().Play("Shoot");
+            SmoothMouseLook.instance.TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber") - 1].GetComponent<Animation>().Play("Shoot");
         }
 				
 		// Skipped while paused, because the slerp factor below divides by Time.timeScale.
