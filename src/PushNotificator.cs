@@ -62,17 +62,17 @@ public class PushNotificator : MonoBehaviour
 
 			if (additionalData.ContainsKey ("coins")) {
 				int coins = int.Parse (additionalData ["coins"].ToString ());
-				int curcoins = PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable);
+				int curcoins = PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvailable);
 				curcoins = curcoins + coins;
-				PlayerPrefs.SetInt (GlobalVariables.sTotalCoinsAvaliable, curcoins);
+				PlayerPrefs.SetInt (GlobalVariables.sTotalCoinsAvailable, curcoins);
 
 				gameConfigs.mee.jarToast (additionalData ["coins"].ToString () + " Coins added successfully..");
 			}
 			if (additionalData.ContainsKey ("train")) {
 				int parsedind = int.Parse (additionalData ["train"].ToString ());
 				string pastvalue = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString, "1000000000");
-				string newvale = pastvalue.Remove (parsedind, 1);
-				string result = newvale.Insert (parsedind, "1");
+				string newvalue = pastvalue.Remove (parsedind, 1);
+				string result = newvalue.Insert (parsedind, "1");
 				PlayerPrefs.SetString (GlobalVariables.sTrainsUnlockedString, result);
 				string trustvalue = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString);
 				Debug.Log ("trains push data " + trustvalue);
@@ -88,9 +88,9 @@ public class PushNotificator : MonoBehaviour
 	}
 
 	
-	public static void setPushTag(string keyyy, string valuee)
+	public static void setPushTag(string key, string value)
 	{
-        OneSignal.SendTag(keyyy, valuee);
+        OneSignal.SendTag(key, value);
 	}
 	
 	
@@ -100,7 +100,7 @@ public class PushNotificator : MonoBehaviour
 		
         for (int i = 1; i < 6; i++)
         {
-            ShowwklylNotification(((3 * 24 * 60 * 60) * i));
+            ShowWeeklyNotification(((3 * 24 * 60 * 60) * i));
         }
     }
 
@@ -110,7 +110,7 @@ public class PushNotificator : MonoBehaviour
     }
 
 
-    public static void ShowwklylNotification(int seconds)
+    public static void ShowWeeklyNotification(int seconds)
     {
         int rndno = UnityEngine.Random.Range(0, localNotifList.Length);
 		Debug.Log ("----wklyNotification rnd::"+ rndno);
