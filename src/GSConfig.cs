@@ -9,7 +9,7 @@ public static class GSConfig {
 	static string[] AchievementIDs = { "YOUR_ACHIEVEMENT_ID_1", "YOUR_ACHIEVEMENT_ID_2", "YOUR_ACHIEVEMENT_ID_3", "YOUR_ACHIEVEMENT_ID_4", "YOUR_ACHIEVEMENT_ID_5" };
 	static int[] AchievementLevels = { 5, 10, 20, 30, 45 };
 
-	public static void CheckAchievments()
+	public static void CheckAchievements()
 	{
 		for (int i = 0; i < AchievementIDs.Length; i++)
 		{

@@ -35,7 +35,7 @@ public class SoundController : MonoBehaviour {
 		// "SoundBool".
 		if (PlayerPrefs.GetInt ("MusicBool") == 1) {
 			
-			swithAudioSources (BottleShoot);
+			switchAudioSources (BottleShoot);
 		}
 	}
 	
@@ -66,7 +66,7 @@ public class SoundController : MonoBehaviour {
 	/// Alternating between two sources lets a new bottle sound start while the first one is still
 	/// playing.
 	/// </summary>
-	private void swithAudioSources(AudioClip clip)
+	private void switchAudioSources(AudioClip clip)
 	{
 		if (audioSources [0].isPlaying) {
 			audioSources [1].PlayOneShot (clip);

@@ -145,16 +145,16 @@ public class SpinWheel : MonoBehaviour {
 		Application.LoadLevel("MainMenu");
 	}
 
-	public void ButtonActions(string ClikedButton)
+	public void ButtonActions(string ClickedButton)
 	{
-		if (ClikedButton == "BackBtn") 
+		if (ClickedButton == "BackBtn") 
 		{
 			SoundController.Static.PlayClickSound();
 			
 			Invoke ("CallBackBTnAction",0.5f);
 		}
 		
-		if (ClikedButton == "VideoBtn")
+		if (ClickedButton == "VideoBtn")
 		{
 			// At most two rewarded-video spins while "NoOfTimesSpin" is below 2.
 			if (PlayerPrefs.GetInt("NoOfTimesSpin")<2) 

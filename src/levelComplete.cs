@@ -168,7 +168,7 @@ public class levelComplete : MonoBehaviour {
 	}
 	void CheckAch ()
 	{
-		GSConfig.CheckAchievments ();
+		GSConfig.CheckAchievements ();
 	}
 
 	void Update ()
