@@ -12,10 +12,10 @@ public class testing : MonoBehaviour {
 	{
 		for (int i=0; i<1; i++) {
 			for (int j=0; j<1; j++) {
-				GameObject CapsuleInstance=GameObject.CreatePrimitive(PrimitiveType.Sphere);
-				CapsuleInstance.AddComponent<Rigidbody>();
-				CapsuleInstance.transform.position=new Vector3(0f,0f,-5f);
-				CapsuleInstance.GetComponent<Rigidbody>().AddForce(0,300,300);
+				GameObject SphereInstance=GameObject.CreatePrimitive(PrimitiveType.Sphere);
+				SphereInstance.AddComponent<Rigidbody>();
+				SphereInstance.transform.position=new Vector3(0f,0f,-5f);
+				SphereInstance.GetComponent<Rigidbody>().AddForce(0,300,300);
 			}
 		}
 	}
